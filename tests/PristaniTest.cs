@@ -20,13 +20,13 @@ public class PristaniTest
         Process ai = null;
         try
         {
-            CancellationToken minuta = new CancellationTokenSource(TimeSpan.FromSeconds(30)).Token;
-            Assert.StartsWith("Posloucham", await server.StandardOutput.ReadLineAsync(minuta));
+            CancellationToken limit = new CancellationTokenSource(TimeSpan.FromSeconds(30)).Token;
+            Assert.StartsWith("Posloucham", await server.StandardOutput.ReadLineAsync(limit));
             ai = Spust("AI.dll", "http://127.0.0.1:8091");
             string radek;
             do
             {
-                radek = await server.StandardOutput.ReadLineAsync(minuta);
+                radek = await server.StandardOutput.ReadLineAsync(limit);
             }
             while (!radek.EndsWith("!"));
             Assert.Equal("1: Zdar!", radek);
