@@ -34,7 +34,7 @@ namespace AI
                 else
                 {
                     PripojSeNaServer(Adresa + "/stav?id=" + CisloPristani);
-                    StavMotoru = true;
+                    StavMotoru = false;
                 }
             }
         }
@@ -43,8 +43,8 @@ namespace AI
         public static void PripojSeNaServer(string adresa)
         {
             HttpWebRequest hwr = (HttpWebRequest)WebRequest.Create(adresa);
-            WebResponse wr = hwr.GetResponse();
-            StreamReader sr = new StreamReader(wr.GetResponseStream());
+            using WebResponse wr = hwr.GetResponse();
+            using StreamReader sr = new StreamReader(wr.GetResponseStream());
             string status = sr.ReadLine();
             // On either final status the method returns before reading the remaining lines, so
             // Modul keeps its last values and the loop keeps polling.
