@@ -42,8 +42,7 @@ namespace AI
 
         public static void PripojSeNaServer(string adresa)
         {
-            HttpWebRequest hwr = (HttpWebRequest)WebRequest.Create(adresa);
-            using WebResponse wr = hwr.GetResponse();
+            using WebResponse wr = WebRequest.Create(adresa).GetResponse();
             using StreamReader sr = new StreamReader(wr.GetResponseStream());
             string status = sr.ReadLine();
             // On either final status the method returns before reading the remaining lines, so
